@@ -48,5 +48,13 @@ namespace TransferToolLib
         public virtual extern bool TransferSync([In, MarshalAs(UnmanagedType.BStr)] string projectPath, [In, MarshalAs(UnmanagedType.BStr)] string deviceName, [In, MarshalAs(UnmanagedType.BStr)] string outputFile, int languageID, out bool bVersionOK);
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0xc)]
         public virtual extern bool StartRuntime([In, MarshalAs(UnmanagedType.BStr)] string projectPath, out bool bRtStartOK);
+        /// <summary>
+        /// The runtime hands each add and remove to the EventProvider named by ITransferEvents_Event.
+        /// </summary>
+        public virtual extern event ITransferEvents_TransferMessageEventHandler TransferMessage;
+        public virtual extern event ITransferEvents_TransferStatusEventHandler TransferStatus;
+        public virtual extern event ITransferEvents_TransferFinishedEventHandler TransferFinished;
+        public virtual extern event ITransferEvents_TransferMessageBoxEventHandler TransferMessageBox;
+        public virtual extern event ITransferEvents_TransferInputEventHandler TransferInput;
     }
 }
