@@ -6,8 +6,8 @@ namespace TransferToolLib {
 	/// Setup COM object that also performs data transfer and other command transmission
 	/// </summary>
 	[ComImport]				// This attribute identifies that this DLL is imported which means that it is a reference to a dll defined elsewhere
-	[TypeLibType(4096)]		// TypeLibType is 0x1000, or TypeLibTypeFlags.FDispatchable
-	[InterfaceType((short)2)]	// This is an IDispatch only interface.  A Dispatch interface enables the class to be used from automation.  
+	[TypeLibType(TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]	// This is an IDispatch only interface.  A Dispatch interface enables the class to be used from automation.  
 								// The advantage of IDispatch interfaces is that you do not need to do custom marshalling for the types that the 
 								// interface supports.  COM will do all of that for you at runtime.  If you set this to 0 you get a dual interface, which 
 								// means it will support both vtable binding and IDispatch.  If set to 1, it will be a strict vtable (early bound) interface.

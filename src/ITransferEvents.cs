@@ -6,8 +6,8 @@ namespace TransferToolLib {
 	/// match the id the COM object fires, or that callback never reaches the sink.
 	/// </summary>
 	[ComImport]					// This attribute means that this is a reference to an external dll
-	[TypeLibType(4096)]			// TypeLibType is 0x1000, or TypeLibTypeFlags.FDispatchable
-	[InterfaceType((short)2)]	// This is an IDispatch only interface.  A Dispatch interface enables the class to be used from automation.  
+	[TypeLibType(TypeLibTypeFlags.FDispatchable)]
+	[InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]	// This is an IDispatch only interface.  A Dispatch interface enables the class to be used from automation.  
 								// The advantage of IDispatch interfaces is that you do not need to do custom marshalling for the types that the 
 								// interface supports.  COM will do all of that for you at runtime.  If you set this to 0 you get a dual interface, which 
 								// means it will support both vtable binding and IDispatch.  If set to 1, it will be a strict vtable (early bound) interface.

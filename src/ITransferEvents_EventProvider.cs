@@ -37,7 +37,7 @@ namespace TransferToolLib {
 		/// </summary>
 		void Init() {
 			IConnectionPoint aCP;
-			Guid aUUID = new System.Guid(new byte[] { 0x2b, 0x9f, 0x22, 0xfb, 0x0c, 0xcc, 0x74, 0x49, 0x9f, 0x4f, 0xde, 0xd8, 0x4a, 0xf8, 0x29, 0xac });
+			Guid aUUID = typeof(ITransferEvents).GUID;
 			// Throws a COMException if the object exposes no connection point for this interface
 			// id.
 			m_ConnectionPointContainer.FindConnectionPoint(ref aUUID, out aCP);

@@ -9,7 +9,7 @@ namespace TransferToolLib
     /// the runtime routes every call to the native object, so the methods have no managed bodies.
     /// Events come from the native side through the source interface named in ComSourceInterfaces.
     /// </summary>
-    [ComImport, TypeLibType((short) 2), Guid("5D0CE850-D909-11CF-91FC-00A0C903976F"), ComSourceInterfaces("TransferToolLib.ITransferEvents\0\0"), ClassInterface((short) 0)]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), Guid("5D0CE850-D909-11CF-91FC-00A0C903976F"), ComSourceInterfaces("TransferToolLib.ITransferEvents\0\0"), ClassInterface(ClassInterfaceType.None)]
     public class TransferClass : ITransfer, Transfer, ITransferEvents_Event
     {
         /// <summary>
@@ -44,9 +44,9 @@ namespace TransferToolLib
         /// DispId values must match the native type library exactly, because late-bound callers
         /// dispatch by these numbers; renumbering or reordering breaks them silently.
         /// </summary>
-        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0xb)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(11)]
         public virtual extern bool TransferSync([In, MarshalAs(UnmanagedType.BStr)] string projectPath, [In, MarshalAs(UnmanagedType.BStr)] string deviceName, [In, MarshalAs(UnmanagedType.BStr)] string outputFile, int languageID, out bool bVersionOK);
-        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0xc)]
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(12)]
         public virtual extern bool StartRuntime([In, MarshalAs(UnmanagedType.BStr)] string projectPath, out bool bRtStartOK);
         /// <summary>
         /// The runtime hands each add and remove to the EventProvider named by ITransferEvents_Event.
