@@ -36,13 +36,11 @@ namespace TransferToolLib {
 		/// starts a fresh helper list.
 		/// </summary>
 		void Init() {
-			IConnectionPoint aCP;
 			Guid aUUID = typeof(ITransferEvents).GUID;
 			// Throws a COMException if the object exposes no connection point for this interface
 			// id.
-			m_ConnectionPointContainer.FindConnectionPoint(ref aUUID, out aCP);
-			m_ConnectionPoint = (IConnectionPoint)aCP;
-			m_aEventSinkHelpers = new System.Collections.ArrayList();
+			m_ConnectionPointContainer.FindConnectionPoint(ref aUUID, out m_ConnectionPoint);
+			m_aEventSinkHelpers = new ArrayList();
 		}
 
 		#region ITransferEvents_Event 成员
@@ -54,11 +52,9 @@ namespace TransferToolLib {
 			try {
 				if (m_ConnectionPoint == null) Init();
 				ITransferEvents_SinkHelper aEventSinkHelper = new ITransferEvents_SinkHelper();
-				Int32 aCookie = 0;
 				// Advise happens before the delegate is stored. An event arriving in between
 				// reaches a sink with a null delegate, which the helper's null checks ignore.
-				m_ConnectionPoint.Advise(aEventSinkHelper, out aCookie);
-				aEventSinkHelper.m_dwCookie = aCookie;
+				m_ConnectionPoint.Advise(aEventSinkHelper, out aEventSinkHelper.m_dwCookie);
 				aEventSinkHelper.m_TransferMessageDelegate = eventHandler;
 				m_aEventSinkHelpers.Add(aEventSinkHelper);
 			} finally { Monitor.Exit(this); }
@@ -102,9 +98,7 @@ namespace TransferToolLib {
 			try {
 				if (m_ConnectionPoint == null) Init();
 				ITransferEvents_SinkHelper aEventSinkHelper = new ITransferEvents_SinkHelper();
-				Int32 aCookie = 0;
-				m_ConnectionPoint.Advise(aEventSinkHelper, out aCookie);
-				aEventSinkHelper.m_dwCookie = aCookie;
+				m_ConnectionPoint.Advise(aEventSinkHelper, out aEventSinkHelper.m_dwCookie);
 				aEventSinkHelper.m_TransferStatusDelegate = eventHandler;
 				m_aEventSinkHelpers.Add(aEventSinkHelper);
 			} finally { Monitor.Exit(this); }
@@ -139,9 +133,7 @@ namespace TransferToolLib {
 			try {
 				if (m_ConnectionPoint == null) Init();
 				ITransferEvents_SinkHelper aEventSinkHelper = new ITransferEvents_SinkHelper();
-				Int32 aCookie = 0;
-				m_ConnectionPoint.Advise(aEventSinkHelper, out aCookie);
-				aEventSinkHelper.m_dwCookie = aCookie;
+				m_ConnectionPoint.Advise(aEventSinkHelper, out aEventSinkHelper.m_dwCookie);
 				aEventSinkHelper.m_TransferFinishedDelegate = eventHandler;
 				m_aEventSinkHelpers.Add(aEventSinkHelper);
 			} finally { Monitor.Exit(this); }
@@ -173,9 +165,7 @@ namespace TransferToolLib {
 			try {
 				if (m_ConnectionPoint == null) Init();
 				ITransferEvents_SinkHelper aEventSinkHelper = new ITransferEvents_SinkHelper();
-				Int32 aCookie = 0;
-				m_ConnectionPoint.Advise(aEventSinkHelper, out aCookie);
-				aEventSinkHelper.m_dwCookie = aCookie;
+				m_ConnectionPoint.Advise(aEventSinkHelper, out aEventSinkHelper.m_dwCookie);
 				aEventSinkHelper.m_TransferMessageBoxDelegate = eventHandler;
 				m_aEventSinkHelpers.Add(aEventSinkHelper);
 			} finally { Monitor.Exit(this); }
@@ -207,9 +197,7 @@ namespace TransferToolLib {
 			try {
 				if (m_ConnectionPoint == null) Init();
 				ITransferEvents_SinkHelper aEventSinkHelper = new ITransferEvents_SinkHelper();
-				Int32 aCookie = 0;
-				m_ConnectionPoint.Advise(aEventSinkHelper, out aCookie);
-				aEventSinkHelper.m_dwCookie = aCookie;
+				m_ConnectionPoint.Advise(aEventSinkHelper, out aEventSinkHelper.m_dwCookie);
 				aEventSinkHelper.m_TransferInputDelegate = eventHandler;
 				m_aEventSinkHelpers.Add(aEventSinkHelper);
 			} finally { Monitor.Exit(this); }
